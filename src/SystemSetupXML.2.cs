@@ -123,6 +123,11 @@ namespace ELVENO.NorviRa.Fiery.Install
         BaudRate_115200 = 115200
     };
 
+    public enum DbgStartPolicy
+    {
+        Active = 0
+    };
+
     [Flags]
     public enum EmailSendCriteria
     {
