@@ -1,6 +1,7 @@
 namespace ELVENO.NorviRa.Fiery.Install.Example
 {
 	using System;
+	using System.IO;
 	using System.Xml;
 	using System.Xml.Serialization;
 	using ELVENO.NorviRa.Fiery.XmlSerialization;
@@ -31,25 +32,33 @@ namespace ELVENO.NorviRa.Fiery.Install.Example
 				Console.Error.WriteLine("usage: Example <SystemSetup, SubsystemSetup or RecoveryActionStatus XML file>");
 				return (1);
 			}
-			using (XmlReader reader = XmlReader.Create(args[0]))
+			try
 			{
-				reader.MoveToContent();
-				IElvenoXml document = Array.Find(Documents, d => d.XmlSchemaStartElementName == reader.LocalName && d.XmlSchemaNameSpace == reader.NamespaceURI);
-				if (document == null)
+				using (XmlReader reader = XmlReader.Create(args[0]))
 				{
-					Console.Error.WriteLine($"{args[0]}: root element {{{reader.NamespaceURI}}}{reader.LocalName} is not a SystemSetup, SubsystemSetup or RecoveryActionStatus document");
-					return (1);
+					reader.MoveToContent();
+					IElvenoXml document = Array.Find(Documents, d => d.XmlSchemaStartElementName == reader.LocalName && d.XmlSchemaNameSpace == reader.NamespaceURI);
+					if (document == null)
+					{
+						Console.Error.WriteLine($"{args[0]}: root element {{{reader.NamespaceURI}}}{reader.LocalName} is not a SystemSetup, SubsystemSetup or RecoveryActionStatus document");
+						return (1);
+					}
+					XmlSerializer serializer = new XmlSerializer(document.GetType());
+					try
+					{
+						serializer.Serialize(Console.Out, serializer.Deserialize(reader));
+					}
+					catch (InvalidOperationException e)
+					{
+						Console.Error.WriteLine($"{args[0]}: {e.Message} {e.InnerException?.Message}");
+						return (1);
+					}
 				}
-				XmlSerializer serializer = new XmlSerializer(document.GetType());
-				try
-				{
-					serializer.Serialize(Console.Out, serializer.Deserialize(reader));
-				}
-				catch (InvalidOperationException e)
-				{
-					Console.Error.WriteLine($"{args[0]}: {e.Message} {e.InnerException?.Message}");
-					return (1);
-				}
+			}
+			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is XmlException)
+			{
+				Console.Error.WriteLine($"{args[0]}: {e.Message}");
+				return (1);
 			}
 			Console.WriteLine();
 			return (0);

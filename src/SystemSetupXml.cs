@@ -560,6 +560,25 @@ namespace ELVENO.NorviRa.Fiery.Install
 			set { this._localizedSubsystemNameOrdinal = value; }
 		}
 
+		[XmlAttribute]
+		public string LocalizedMediaInsertMessageOrdinal
+		{
+			get
+			{
+				if (_localizedMediaInsertMessageOrdinal.HasValue)
+					return(_localizedMediaInsertMessageOrdinal.ToString());
+				else
+					return(null);
+			}
+			set { _localizedMediaInsertMessageOrdinal = Int32.Parse(value); }
+		}
+		[XmlIgnore]
+		public int LocalizedInsertMediaMessageOrdinal
+		{
+			get { return(_localizedMediaInsertMessageOrdinal ?? 0); }
+			set { this._localizedMediaInsertMessageOrdinal = value; }
+		}
+
 
 		#endregion
 
@@ -613,6 +632,7 @@ namespace ELVENO.NorviRa.Fiery.Install
 			this._installPhases = InstallPhases;
 			this._optionalSubsystem = Optional;
 			this._localizedSubsystemNameOrdinal = SubsystemNameOrdinal;
+			this._localizedMediaInsertMessageOrdinal = MediaInsertMessageOrdinal;
 
 			//Initialize simple-type fields.
 			this.Sequence = Sequence;
@@ -632,6 +652,7 @@ namespace ELVENO.NorviRa.Fiery.Install
         private SystemInstallPhases _installPhases;
         private bool? _optionalSubsystem;
 		private int?  _localizedSubsystemNameOrdinal;
+		private int?  _localizedMediaInsertMessageOrdinal;
 		#endregion
 	}
 

@@ -112,6 +112,7 @@ namespace ELVENO.NorviRa.Fiery.Install.Tests
 			SubsystemInfo subsystem = Assert.Single(read.Subsystems);
 			Assert.True(subsystem.RecoveryEnabledSubsystem);
 			Assert.Equal(5, subsystem.SubsystemLocalizedNameOrdinal);
+			Assert.Equal(6, subsystem.LocalizedInsertMediaMessageOrdinal);
 			MediaInfo media = Assert.Single(read.DistributionMedia);
 			Assert.Equal(3, media.MediaID);
 			Assert.Equal(7, media.LocalizedInsertMediaMessageOrdinal);
@@ -198,6 +199,16 @@ namespace ELVENO.NorviRa.Fiery.Install.Tests
 		public void ADocumentWithABadValueIsRefused()
 		{
 			Assert.Throws<InvalidOperationException>(() => Read<SystemSetup>("<SystemSetup EnduranceTesting=\"maybe\" xmlns=\"http://schemas.example/Fiery/SystemSetup\" />"));
+		}
+
+		[Fact]
+		public void TheExampleRefusesAMissingOrBadlyFormedFile()
+		{
+			string badlyFormed = Path.GetTempFileName();
+			File.WriteAllText(badlyFormed, "junk<");
+			Assert.Equal(1, Example.Program.Main(new[] { Path.Combine(Path.GetTempPath(), "missing", "SystemSetup.xml") }));
+			Assert.Equal(1, Example.Program.Main(new[] { badlyFormed }));
+			File.Delete(badlyFormed);
 		}
 
 		#endregion
