@@ -1129,7 +1129,7 @@ namespace ELVENO.NorviRa.Fiery.Install
 		{
 			//Initialize required attributes
             this.Sequence = 0;
-            this.MediaID = -1;
+            this.MediaID = (int)PredefinedMediaID.INVALID_MEDIA_ID;
 
 			//Initialize optional attributes
             this.RecursiveCopy = false;
