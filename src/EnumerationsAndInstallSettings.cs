@@ -245,19 +245,19 @@ namespace ELVENO.NorviRa.Fiery.Install
         public string TaskUsesUIB { get { return (_uibRequired.HasValue ? _uibRequired.ToString() : null); } set { _uibRequired = bool.Parse(value); } }
 
         [System.Xml.Serialization.XmlIgnore]
-        public bool UibRequired { get { return (_uibRequired.HasValue ? _uibRequired.GetValueOrDefault() : false); } set { _uibRequired = value; } }
+        public bool UibRequired { get { return (_uibRequired ?? false); } set { _uibRequired = value; } }
 
         [System.Xml.Serialization.XmlAttributeAttribute("ForceShowWindow")]
         public string ForceShowWindow { get { return (_forceShowWindow.HasValue ? _forceShowWindow.ToString() : null); } set { _forceShowWindow = bool.Parse(value); } }
 
         [System.Xml.Serialization.XmlIgnore()]
-        public bool ShowProcessWindow { get { return (_forceShowWindow.HasValue ? _forceShowWindow.GetValueOrDefault() : false); } set { _forceShowWindow = value; } }
+        public bool ShowProcessWindow { get { return (_forceShowWindow ?? false); } set { _forceShowWindow = value; } }
 
         [System.Xml.Serialization.XmlAttributeAttribute("LocalizedCustomTaskMessageOrdinal")]
         public string LocalizedCustomTaskMessageOrdinal { get { return (_localizedTaskMessageOrdinal.HasValue ? _localizedTaskMessageOrdinal.ToString() : null); } set { _localizedTaskMessageOrdinal = int.Parse(value); } }
 
         [System.Xml.Serialization.XmlIgnore()]
-        public int LocalizedTaskMessageOrdinal { get { return (_localizedTaskMessageOrdinal.HasValue ? _localizedTaskMessageOrdinal.GetValueOrDefault() : 0); } set { _localizedTaskMessageOrdinal = value; } }
+        public int LocalizedTaskMessageOrdinal { get { return (_localizedTaskMessageOrdinal ?? 0); } set { _localizedTaskMessageOrdinal = value; } }
 
         [System.Xml.Serialization.XmlTextAttribute()]
         public string CommandLineEncoded
