@@ -47,7 +47,7 @@ namespace ELVENO.NorviRa.Fiery.Install.Tests
 
 		#endregion
 
-		#region Jobs
+		#region Documents Written and Read Back
 
 		[Fact]
 		public void SystemSetupWithItsWholeTreeIsWrittenAndReadBack()
@@ -141,7 +141,7 @@ namespace ELVENO.NorviRa.Fiery.Install.Tests
 
 		#endregion
 
-		#region Rules
+		#region Values, Encodings and Errors
 
 		[Fact]
 		public void UnsetOptionalValuesAreLeftOutAndReadBackAsDefaults()
