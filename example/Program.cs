@@ -44,16 +44,13 @@ namespace ELVENO.NorviRa.Fiery.Install.Example
 						return (1);
 					}
 					XmlSerializer serializer = new XmlSerializer(document.GetType());
-					try
-					{
-						serializer.Serialize(Console.Out, serializer.Deserialize(reader));
-					}
-					catch (InvalidOperationException e)
-					{
-						Console.Error.WriteLine($"{args[0]}: {e.Message} {e.InnerException?.Message}");
-						return (1);
-					}
+					serializer.Serialize(Console.Out, serializer.Deserialize(reader));
 				}
+			}
+			catch (InvalidOperationException e)
+			{
+				Console.Error.WriteLine($"{args[0]}: {e.Message} {e.InnerException?.Message}");
+				return (1);
 			}
 			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is XmlException)
 			{
